@@ -84,7 +84,7 @@ public class GameStart : MonoBehaviour {
 			// Counter text runs from the current total minus the previous threshold, e.g. 8 dead
 			// shows 1/5 because wave 3 started at 7.
 			enemyNumber.text = "0/5";
-			Debug.Log ("Wave 2 is active ");
+			Debug.Log ("Wave 3 is active ");
 			StartCoroutine(waveChangerSound());
 			WaveChangeMusic = true;
 
@@ -104,7 +104,7 @@ public class GameStart : MonoBehaviour {
 			Wave4.SetActive (true);
 			wavenumber.text = "4";
 			enemyNumber.text = "0/5";
-			Debug.Log ("Wave 3 is active");
+			Debug.Log ("Wave 4 is active");
 			StartCoroutine(waveChangerSound());
 			WaveChangeMusic = true;
 

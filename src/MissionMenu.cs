@@ -20,6 +20,7 @@ public class MissionMenu : MonoBehaviour {
 		AudioListener.pause = false;
 		Time.timeScale = 1f;	
 		isPaused = false;
+		iMove.pause = false;
 		LoadingScreen.SetActive (false);
 	}
 
@@ -57,7 +58,7 @@ public class MissionMenu : MonoBehaviour {
 		PauseMenuDialogue.SetActive (false); 
 		MissionMenuDialogue.SetActive (true);
 		isPaused = false;
-		iMove.pause = true;
+		iMove.pause = false;
 
 	}
 	public void clickHomeInPauseMenu(){
