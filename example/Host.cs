@@ -20,35 +20,32 @@ public static class Host {
 	/// </summary>
 	public static void Command (string line) {
 		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
-		try {
-			switch (words[0]) {
-			case "click":
-				Click (words[1]);
-				break;
-			case "key":
-				KeyCode key = Enum.Parse<KeyCode> (words[1], true);
-				Input.keysDown.Add (key);
+		if (words.Length == 0)
+			return;
+		switch (words[0]) {
+		case "click":
+			Click (words[1]);
+			break;
+		case "key":
+			KeyCode key = Enum.Parse<KeyCode> (words[1], true);
+			Input.keysDown.Add (key);
+			Engine.Frame (FrameSeconds);
+			Input.keysUp.Add (key);
+			break;
+		case "mouse":
+			Input.axes["Mouse X"] = Number (words[1]);
+			Input.axes["Mouse Y"] = Number (words[2]);
+			break;
+		case "wait":
+			for (int frames = (int)Math.Round (Number (words[1]) / FrameSeconds); frames > 1; frames--)
 				Engine.Frame (FrameSeconds);
-				Input.keysUp.Add (key);
-				break;
-			case "mouse":
-				Input.axes["Mouse X"] = Number (words[1]);
-				Input.axes["Mouse Y"] = Number (words[2]);
-				break;
-			case "wait":
-				for (int frames = (int)Math.Round (Number (words[1]) / FrameSeconds); frames > 1; frames--)
-					Engine.Frame (FrameSeconds);
-				break;
-			case "show":
-				Engine.Frame (FrameSeconds);
-				Show ();
-				return;
-			default:
-				Console.WriteLine ("unknown command: " + line);
-				return;
-			}
-		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {
-			Console.WriteLine ("cannot read: " + line);
+			break;
+		case "show":
+			Engine.Frame (FrameSeconds);
+			Show ();
+			return;
+		default:
+			Console.WriteLine ("unknown command: " + line);
 			return;
 		}
 		Engine.Frame (FrameSeconds);
@@ -71,10 +68,10 @@ public static class Host {
 
 	static void Show () {
 		foreach (GameObject g in Engine.objects) {
-			Text text = g.GetComponent<Text> ();
-			Button button = g.GetComponent<Button> ();
 			if (!g.activeInHierarchy)
 				continue;
+			Text text = g.GetComponent<Text> ();
+			Button button = g.GetComponent<Button> ();
 			if (text != null)
 				Console.WriteLine (g.name + ": " + text.text);
 			else if (button != null)
