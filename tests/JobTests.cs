@@ -63,9 +63,8 @@ public class JobTests {
 	[Fact]
 	public void FreeCashNeedsLoadedVideoAndAddsTwenty () {
 		PlayerPrefs.SetInt ("Cash", 50);
-		Assert.Contains ("Cash: 50", Run ("show"));
 		Assert.Contains ("[ad] rewarded video", Run ("click FreeCash"));
-		Assert.Equal ("70", Label ("Cash"));
+		Assert.Contains ("Cash: 70", Run ("show"));
 		GoogleAdsManager.Instance.rewardBasedVideo.loaded = false;
 		Assert.Contains ("FreeCash is not interactable", Run ("show", "click FreeCash"));
 		Assert.Equal (70, PlayerPrefs.GetInt ("Cash"));

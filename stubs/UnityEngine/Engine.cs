@@ -28,7 +28,12 @@ namespace UnityEngine {
 		public static void Frame (float seconds) {
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			List<MonoBehaviour> live = StartAll ();
+			List<MonoBehaviour> live = objects.Where (g => g.activeInHierarchy).SelectMany (g => g.behaviours).ToList ();
+			foreach (MonoBehaviour b in live)
+				if (!b.started && b.gameObject.activeInHierarchy) {
+					b.started = true;
+					Call (b, "Start");
+				}
 			foreach (MonoBehaviour b in live)
 				if (b.gameObject.activeInHierarchy)
 					Call (b, "Update");
@@ -45,19 +50,9 @@ namespace UnityEngine {
 				routines.Clear ();
 				Console.WriteLine ("[scene] " + scene);
 				scenes[scene] ();
-				// Unity starts a new scene's behaviours before any input reaches them.
-				StartAll ();
+				// The new scene shows its first frame before any input reaches it.
+				Frame (0f);
 			}
-		}
-
-		static List<MonoBehaviour> StartAll () {
-			List<MonoBehaviour> live = objects.Where (g => g.activeInHierarchy).SelectMany (g => g.behaviours).ToList ();
-			foreach (MonoBehaviour b in live)
-				if (!b.started && b.gameObject.activeInHierarchy) {
-					b.started = true;
-					Call (b, "Start");
-				}
-			return live;
 		}
 
 		static void Call (MonoBehaviour b, string method) {
