@@ -18,13 +18,12 @@ public class GunHanddle : MonoBehaviour {
 			return;
 		}
 		Hit_Head head = hit.collider.GetComponent<Hit_Head> ();
-		DamageManager enemy = hit.collider.GetComponent<DamageManager> ();
 		if (head != null) {
 			Debug.Log ("Headshot");
 			head.Hit ();
-		} else if (enemy != null) {
+		} else {
 			Debug.Log ("Hit");
-			enemy.ApplyDamage (damage);
+			hit.collider.GetComponent<DamageManager> ().ApplyDamage (damage);
 		}
 	}
 }
