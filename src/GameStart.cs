@@ -52,14 +52,14 @@ public class GameStart : MonoBehaviour {
 	}
 	/// <summary>
 	/// Runs every frame, so each branch must be harmless to repeat while the total stays the same;
-	/// only the wave-change branches have side effects, and WaveChangeMusic guards them.
+	/// only the wave-change branches have side effects, and the wave they start guards them.
 	/// </summary>
 	private void checkWave(){
 		if (DamageManager.deadEnemies == 1) {
 			enemyNumber.text = "1/3";
 		} else if (DamageManager.deadEnemies == 2) {
 			enemyNumber.text = "2/3";
-		} else if (DamageManager.deadEnemies == 3 && !WaveChangeMusic) {
+		} else if (DamageManager.deadEnemies == 3 && !Wave2.activeSelf) {
 			iMove.isRunning = false;
 			Wave1.SetActive (false);
 			Wave2.SetActive (true);
@@ -74,9 +74,9 @@ public class GameStart : MonoBehaviour {
 			enemyNumber.text = "2/4";
 		} else if (DamageManager.deadEnemies == 6) {
 			enemyNumber.text = "3/4";
-			// Cleared one kill before the next threshold so the wave change at 7 can fire once.
+			// Cleared one kill before the next threshold; a total that jumps past 6 skips this.
 			WaveChangeMusic = false;
-		} else if (DamageManager.deadEnemies == 7 && !WaveChangeMusic) {
+		} else if (DamageManager.deadEnemies == 7 && !Wave3.activeSelf) {
 			iMove.isRunning = false;
 			Wave2.SetActive (false);
 			Wave3.SetActive (true);
@@ -98,7 +98,7 @@ public class GameStart : MonoBehaviour {
 		} else if (DamageManager.deadEnemies == 11) {
 			enemyNumber.text = "4/5";
 			WaveChangeMusic = false;
-		}else if (DamageManager.deadEnemies == 12 && !WaveChangeMusic) {
+		}else if (DamageManager.deadEnemies == 12 && !Wave4.activeSelf) {
 			iMove.isRunning = false;
 			Wave3.SetActive (false);
 			Wave4.SetActive (true);
@@ -118,7 +118,7 @@ public class GameStart : MonoBehaviour {
 		} else if (DamageManager.deadEnemies == 16) {
 			enemyNumber.text = "4/5";
 			WaveChangeMusic = false;
-		} else if (DamageManager.deadEnemies == 17 && !WaveChangeMusic) {
+		} else if (DamageManager.deadEnemies == 17 && !Wave5.activeSelf) {
 			iMove.isRunning = false;
 			Wave4.SetActive (false);
 			Wave5.SetActive (true);
@@ -137,7 +137,7 @@ public class GameStart : MonoBehaviour {
 		} else if (DamageManager.deadEnemies == 21) {
 			enemyNumber.text = "4/5";
 			WaveChangeMusic = false;
-		} else if (DamageManager.deadEnemies == 22 && !WaveChangeMusic) {
+		} else if (DamageManager.deadEnemies == 22 && !Boss.activeSelf) {
 			iMove.isRunning = false;
 			Wave5.SetActive (false);
 			Boss.SetActive (true);

@@ -121,7 +121,12 @@ public class JobTests {
 		Assert.True (Shown ("NewWaveImage"));
 		Assert.Contains ("[audio] wave change", Run ("wait 3"));
 		Assert.False (Shown ("NewWaveImage"));
-		Shoot (5);
+		Shoot (2);
+		Part<DamageManager> ("Wave2Enemy3").ApplyDamage (100);
+		Part<DamageManager> ("Wave2Enemy4").ApplyDamage (100);
+		Run ("show");
+		Assert.Equal ("3", Label ("Wave"));
+		Shoot (1);
 		Assert.Equal ("3", Label ("Wave"));
 		Assert.Equal ("1/5", Label ("Enemies"));
 		Assert.Contains ("Wave 4 is active", Run (Enumerable.Repeat ("click Shoot", 4).ToArray ()));
