@@ -182,7 +182,7 @@ public class PlayerHealthManager : MonoBehaviour
 		//reducing the cash
 		DeadEnemiesCounter.earnedcash = DeadEnemiesCounter.earnedcash - 100;
 		//usual phenomena
-		cur_Health = 100f;
+		cur_Health = max_Health;
 		//changing the panels
 		AdConfirmationdialogue.SetActive (false); 
 		MissionDialogue.SetActive (true);

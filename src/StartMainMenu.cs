@@ -31,7 +31,7 @@ public class StartMainMenu : MonoBehaviour {
 	void Update () {
 		
 		// Rereads saved cash every frame, so external changes show at once.
-		score.text = ""+PlayerPrefs.GetInt ("Cash").ToString ();
+		score.text = PlayerPrefs.GetInt ("Cash").ToString ();
 		if (MainMenuDialogue.activeSelf && Input.GetKeyDown(KeyCode.Escape))
 		{
 			exitDialogue.SetActive (true); //exiting dialogue
